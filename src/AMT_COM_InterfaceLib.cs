@@ -165,6 +165,40 @@ namespace AMT_COM_InterfaceLib
             System.GC.SuppressFinalize(this);
         }
     }
+    /// <summary>
+    /// The COM source interface of the Alert event. _IUNSAlertEvents_EventProvider.Init looks up
+    /// its connection point by this Guid, and the server calls Alert through IDispatch.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.Guid("4963AF6F-AFE7-4928-95A6-3AF77F17A646")]
+    [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface _IUNSAlertEvents
+    {
+        [System.Runtime.InteropServices.DispId(1)]
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void Alert(
+                        [System.Runtime.InteropServices.In()] ushort category,
+                        [System.Runtime.InteropServices.In()] uint id,
+                        [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string message,
+                        [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string messageArg,
+                        [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string messageID,
+                        [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string dateTime);
+    }
+    /// <summary>
+    /// Receives the six arguments of _IUNSAlertEvents.Alert.
+    /// </summary>
+    public delegate void _IUNSAlertEvents_AlertEventHandler(ushort category, uint id, string message, string messageArg, string messageID, string dateTime);
+    /// <summary>
+    /// A COM object cast to this interface is given the _IUNSAlertEvents_EventProvider that
+    /// ComEventInterface names, created with the object itself.
+    /// </summary>
+    [System.Runtime.InteropServices.ComEventInterface(typeof(_IUNSAlertEvents), typeof(_IUNSAlertEvents_EventProvider))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    public interface _IUNSAlertEvents_Event
+    {
+        event _IUNSAlertEvents_AlertEventHandler Alert;
+    }
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("FA1F00CD-4445-401B-ADDF-FA4126EAA7C2")]
     [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
@@ -202,6 +236,16 @@ namespace AMT_COM_InterfaceLib
         [System.Runtime.InteropServices.DispId(2)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void GetAuditLogs([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] out System.String bstrAuditLogs);
+    }
+    /// <summary>
+    /// Coclass interface with IAT_Device's Guid. `new AT_Device()` creates the AT_DeviceClass that
+    /// CoClass names.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.Guid("795982AA-D73D-4242-AEDD-2C0116B3E5F9")]
+    [System.Runtime.InteropServices.CoClass(typeof(AT_DeviceClass))]
+    public interface AT_Device : IAT_Device
+    {
     }
     /// <summary>
     /// Platform customer type.
@@ -315,6 +359,16 @@ namespace AMT_COM_InterfaceLib
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Close();
     }
+    /// <summary>
+    /// Coclass interface with IHECI_Win's Guid. `new HECI_Win()` creates the HECI_WinClass that
+    /// CoClass names.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.Guid("44BD9753-4F0E-4265-80AE-F0DFCF679963")]
+    [System.Runtime.InteropServices.CoClass(typeof(HECI_WinClass))]
+    public interface HECI_Win : IHECI_Win
+    {
+    }
 
     /// <summary>
     /// Platform type.
@@ -399,6 +453,23 @@ namespace AMT_COM_InterfaceLib
                         out System.UInt32 pBiosBootState,
                         out bool pCryptoFuseEnable,
                         out bool pLocalFWupdateEnable);
+    }
+    /// <summary>
+    /// Coclass interface with IManageability_Commands's Guid. `new Manageability_Commands()`
+    /// creates the Manageability_CommandsClass that CoClass names.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.Guid("86D71C1F-A911-4A55-A455-C7E4111C8EDF")]
+    [System.Runtime.InteropServices.CoClass(typeof(Manageability_CommandsClass))]
+    public interface Manageability_Commands : IManageability_Commands
+    {
+    }
+
+    /// <summary>
+    /// User consent policy, as GetUserConsentState hands it out.
+    /// </summary>
+    public enum USER_CONSENT_POLICY
+    {
     }
 
     /// <summary>
