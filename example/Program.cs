@@ -144,7 +144,7 @@ static void ActThroughPTHI(IPTHI_Commands pthi, Func<EXTENDED_DISPLAY_PARAMETERS
     Console.WriteLine($"Sprite language {language} zoom {zoom}, after Set {newLanguage} {newZoom} (parameters {parameterLanguage} {parameterZoom})");
     pthi.GetWLANLinkInfo(out uint preference, out _); pthi.SetLinkPreferenceToHost(); pthi.GetWLANLinkInfo(out uint hostPreference, out _);
     Console.WriteLine($"WLAN link preference {preference}, after SetLinkPreferenceToHost {hostPreference}");
-    string Screens() => screen().DisplayParameters == null ? "none" : string.Join("; ", Array.ConvertAll(screen().DisplayParameters, d => $"{(d.IsActive != 0 ? "on" : "off")} {d.SizeX}x{d.SizeY} at {d.UpperLeftX},{d.UpperLeftY} pipe {d.Pipe}"));
+    string Screens() => screen().DisplayParameters is not { } displays ? "none" : string.Join("; ", Array.ConvertAll(displays, d => $"{(d.IsActive != 0 ? "on" : "off")} {d.SizeX}x{d.SizeY} at {d.UpperLeftX},{d.UpperLeftY} pipe {d.Pipe}"));
     Console.Write($"Screen settings {Screens()}");
     pthi.UpdateScreenSettings(new EXTENDED_DISPLAY_PARAMETERS_ { DisplayParameters = new[] {
         new DISPLAY_PARAMETERS_ { IsActive = 1, SizeX = 1920, SizeY = 1080, Pipe = 0 },

@@ -60,10 +60,7 @@ namespace ComServerStub
             {
                 if (this.m_Provider == null)
                 {
-                    System.Type provider = ((System.Runtime.InteropServices.ComEventInterfaceAttribute)System.Attribute.GetCustomAttribute(
-                        typeof(AMT_COM_InterfaceLib._IUNSAlertEvents_Event),
-                        typeof(System.Runtime.InteropServices.ComEventInterfaceAttribute))).EventProvider;
-                    this.m_Provider = (AMT_COM_InterfaceLib._IUNSAlertEvents_Event)System.Activator.CreateInstance(provider, this);
+                    this.m_Provider = UNSAlertStub.CreateEventProvider(this);
                 }
                 this.m_Provider.Alert += value;
             }
@@ -74,6 +71,18 @@ namespace ComServerStub
                     this.m_Provider.Alert -= value;
                 }
             }
+        }
+
+        /// <summary>
+        /// Creates, with the connection point container, the provider that _IUNSAlertEvents_Event's
+        /// ComEventInterface attribute names; it is internal, so through reflection, as the runtime.
+        /// </summary>
+        public static AMT_COM_InterfaceLib._IUNSAlertEvents_Event CreateEventProvider(object connectionPointContainer)
+        {
+            System.Type provider = ((System.Runtime.InteropServices.ComEventInterfaceAttribute)System.Attribute.GetCustomAttribute(
+                typeof(AMT_COM_InterfaceLib._IUNSAlertEvents_Event),
+                typeof(System.Runtime.InteropServices.ComEventInterfaceAttribute))).EventProvider;
+            return (AMT_COM_InterfaceLib._IUNSAlertEvents_Event)System.Activator.CreateInstance(provider, connectionPointContainer);
         }
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using AMT_COM_InterfaceLib;
@@ -12,12 +11,6 @@ public class AlertEventTests
     static _IUNSAlertEvents_AlertEventHandler Recorder(List<string> received) =>
         (category, id, message, messageArg, messageID, dateTime) =>
             received.Add($"{category} {id} {message} {messageArg} {messageID} {dateTime}");
-
-    // The provider that the runtime creates for a COM object cast to _IUNSAlertEvents_Event.
-    static _IUNSAlertEvents_Event Provider(object connectionPointContainer) =>
-        (_IUNSAlertEvents_Event)Activator.CreateInstance(
-            typeof(_IUNSAlertEvents_Event).GetCustomAttribute<ComEventInterfaceAttribute>().EventProvider,
-            connectionPointContainer);
 
     [Fact]
     public void HandlersReceiveTheAlertsRaisedWhileTheyAreSubscribed()
@@ -46,7 +39,7 @@ public class AlertEventTests
     {
         // A handler added twice needs two removes.
         var alerts = new UNSAlertStub();
-        var events = Provider(alerts);
+        var events = UNSAlertStub.CreateEventProvider(alerts);
         List<string> twice = new(), other = new();
         _IUNSAlertEvents_AlertEventHandler twiceHandler = Recorder(twice);
         events.Alert += Recorder(other);
@@ -68,7 +61,7 @@ public class AlertEventTests
 
         // When FindConnectionPoint throws, no connection point is kept: the next add looks it up again.
         var failingOnce = new FailingOnceContainer { Inner = new UNSAlertStub() };
-        events = Provider(failingOnce);
+        events = UNSAlertStub.CreateEventProvider(failingOnce);
         List<string> received = new();
         Assert.Throws<COMException>(() => events.Alert += Recorder(received));
         events.Alert += Recorder(received);
