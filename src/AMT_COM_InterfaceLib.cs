@@ -56,8 +56,7 @@ namespace AMT_COM_InterfaceLib
                             // matches the handler. A handler that was never added leaves the list
                             // and the advises unchanged.
                             if (((helper.m_AlertDelegate != null)
-                                        && (((((bool)(helper.m_AlertDelegate.Equals(handler)))
-                                            ? 1 : 0) & 255) != 0)))
+                                        && helper.m_AlertDelegate.Equals(handler)))
                             {
                                 // Only the first helper whose delegate equals the handler is
                                 // removed. A handler added twice needs two remove calls. count was
@@ -149,7 +148,7 @@ namespace AMT_COM_InterfaceLib
             // This FindConnectionPoint returns void, so a failure surfaces as an exception.
             // m_ConnectionPoint then stays null, and the next add_Alert calls Init again.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref interfaceId, out connectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+            this.m_ConnectionPoint = connectionPoint;
             // A fresh list on every Init, so helpers from a released connection point are never
             // reused.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
